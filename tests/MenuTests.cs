@@ -1,36 +1,28 @@
 using UnityEngine;
 using Xunit;
 
-// The scripts keep static Instance fields: tests run one at a time.
+// The scripts keep static Instance fields: tests run one at a time, each on a newly loaded scene.
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
 
 public class MenuTests
 {
-	static GameObject Inactive (string name)
+	NiceSelect menu;
+
+	public MenuTests ()
 	{
-		GameObject o = new GameObject (name);
-		o.SetActive (false);
-		return o;
+		Scene.Load ();
+		Engine.RunFrame (0.1f);
+		menu = NiceSelect.Instance;
 	}
 
 	[Fact]
 	public void TabsWrapAroundBothWays ()
 	{
-		Engine.Clear ();
-		GameObject menu = Inactive ("Menu");
-		NiceSelect select = menu.AddComponent<NiceSelect> ();
-		GameObject[] tabs = { Inactive ("Tab0"), Inactive ("Tab1") };
-		select.menuItems = new[] {
-			new LevelItem { parentContainer = tabs [0], childrenItems = new[] { Inactive ("Product0") } },
-			new LevelItem { parentContainer = tabs [1], childrenItems = new[] { Inactive ("Product1") } }
-		};
-		tabs [0].SetActive (true);
-		menu.SetActive (true);
-
-		select.SwitchLeftParent ();
+		GameObject[] tabs = { menu.menuItems [0].parentContainer, menu.menuItems [1].parentContainer };
+		menu.SwitchLeftParent ();
 		Assert.True (tabs [1].activeSelf);
 		Assert.False (tabs [0].activeSelf);
-		select.SwitchRightParent ();
+		menu.SwitchRightParent ();
 		Assert.True (tabs [0].activeSelf);
 		Assert.False (tabs [1].activeSelf);
 	}

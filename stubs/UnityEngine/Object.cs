@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -80,6 +81,11 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : class
 		{
 			return components.Find (c => c is T) as T;
+		}
+
+		public T[] GetComponents<T> () where T : class
+		{
+			return components.OfType<T> ().ToArray ();
 		}
 
 		internal override void DestroyNow ()
