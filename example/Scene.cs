@@ -54,6 +54,7 @@ public static class Scene
 		game.stopCamButton = Make ("StopCamButton", true);
 		game.productName = "Program";
 		game.drawTexture = drawTexture;
+		game.gameObject.AddComponent<FingerDraw> ().drawTexture = drawTexture;
 
 		NiceSelect menu = Make ("Menu", true).AddComponent<NiceSelect> ();
 		menu.isHelp = menu.isSelect = true;

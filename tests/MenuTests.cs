@@ -1,19 +1,9 @@
 using UnityEngine;
 using Xunit;
 
-// The scripts keep static Instance fields: tests run one at a time, each on a newly loaded scene.
-[assembly: CollectionBehavior (DisableTestParallelization = true)]
-
-public class MenuTests
+public class MenuTests : SceneTest
 {
-	NiceSelect menu;
-
-	public MenuTests ()
-	{
-		Scene.Load ();
-		Engine.RunFrame (0.1f);
-		menu = NiceSelect.Instance;
-	}
+	NiceSelect menu { get { return NiceSelect.Instance; } }
 
 	[Fact]
 	public void TabsWrapAroundBothWays ()

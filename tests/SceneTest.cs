@@ -1,0 +1,29 @@
+using UnityEngine;
+using Xunit;
+
+// The scripts keep static Instance fields: tests run one at a time, each on a newly loaded scene.
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+public abstract class SceneTest
+{
+	protected SceneTest ()
+	{
+		Scene.Load ();
+		Engine.RunFrame (0.1f);
+	}
+
+	protected static void Frames (float seconds)
+	{
+		for (; seconds > 0.05f; seconds -= 0.1f) {
+			Engine.RunFrame (0.1f);
+		}
+	}
+
+	protected static void Touch (int x, int y)
+	{
+		Input.mousePosition = new Vector3 (x, y, 0);
+		Input.mouseHeld = true;
+		Engine.RunFrame (0.1f);
+		Input.mouseHeld = false;
+	}
+}
