@@ -22,6 +22,7 @@ public class PictureManager : MonoBehaviour
 	public Texture2D[] pictureSet6;
 	public int currentPicture;
 	public Texture2D[] currentPictureSet;
+	UITexture currentTexture;
 	
 	public GameObject prevButton;
 	public GameObject nextButton;
@@ -66,6 +67,7 @@ public class PictureManager : MonoBehaviour
 		if (!nextButton.activeSelf) {
 			nextButton.SetActive (true);
 		}
+		currentTexture.mainTexture = currentPictureSet [currentPicture];
 		//перезагружаем обычный баннер
 		NiceGame.Instance.ReloadNormalBanner ();
 	}
@@ -84,6 +86,7 @@ public class PictureManager : MonoBehaviour
 		if (!prevButton.activeSelf) {
 			prevButton.SetActive (true);
 		}
+		currentTexture.mainTexture = currentPictureSet [currentPicture];
 		//перезагружаем обычный баннер
 		NiceGame.Instance.ReloadNormalBanner ();
 	}
@@ -95,6 +98,8 @@ public class PictureManager : MonoBehaviour
 		// Index must be 0..5, the keys added in FillResults; gamePicture uses the same index.
 		currentPictureSet = results [index];		
 		gamePicture [index].SetActive (true);
+		currentTexture = gamePicture [index].GetComponent<UITexture> ();
+		currentTexture.mainTexture = currentPictureSet [currentPicture];
 		nextButton.SetActive (true);
 		prevButton.SetActive (false);
 	}

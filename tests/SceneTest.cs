@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -6,8 +8,12 @@ using Xunit;
 
 public abstract class SceneTest
 {
+	// What the scripts log.
+	protected StringWriter log = new StringWriter ();
+
 	protected SceneTest ()
 	{
+		Console.SetOut (log);
 		Scene.Load ();
 		Engine.RunFrame (0.1f);
 	}
