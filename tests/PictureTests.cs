@@ -24,4 +24,14 @@ public class PictureTests : SceneTest
 		Assert.False (pictures.prevButton.activeSelf);
 		Assert.True (pictures.nextButton.activeSelf);
 	}
+
+	[Fact]
+	public void ClearMainTextureClearsTheCanvasAndAllowsDrawing ()
+	{
+		pictures.drawTexture.SetPixel (1, 1, Color.black);
+		pictures.ClearMainTexture ();
+		Assert.Equal (0, Scene.Painted ());
+		Touch (10, 10);
+		Assert.NotEqual (0, Scene.Painted ());
+	}
 }

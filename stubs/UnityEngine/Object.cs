@@ -91,6 +91,7 @@ namespace UnityEngine
 		internal override void DestroyNow ()
 		{
 			base.DestroyNow ();
+			components.ForEach (c => c.destroyed = true);
 			Engine.scene.Remove (this);
 			foreach (GameObject o in Engine.scene.FindAll (o => o.transform.parent == transform)) {
 				o.DestroyNow ();
