@@ -18,9 +18,7 @@ while ((line = Console.ReadLine ()) != null) {
 			Input.mousePosition = new Vector3 (float.Parse (words [1]), float.Parse (words [2]), 0);
 			Input.mouseHeld = true;
 		} else if (words.Length == 2 && words [0] == "wait") {
-			for (float t = float.Parse (words [1]); t > 0.05f; t -= 0.1f) {
-				Engine.RunFrame (0.1f);
-			}
+			Scene.Wait (float.Parse (words [1]));
 		} else if (words.Length >= 2) {
 			Press (words [0], words [1], words.Skip (2).ToArray ());
 		} else {

@@ -94,6 +94,14 @@ public static class Scene
 		}
 	}
 
+	// Runs frames of 0.1 s for that long.
+	public static void Wait (float seconds)
+	{
+		for (; seconds > 0.05f; seconds -= 0.1f) {
+			Engine.RunFrame (0.1f);
+		}
+	}
+
 	// Pixels of the draw canvas that are not transparent.
 	public static int Painted ()
 	{

@@ -16,9 +16,9 @@ public class AudioTests : SceneTest
 	{
 		player.PlaySound ("capture");
 		Assert.True (player.oneShotSoundsSource.isPlaying);
-		Frames (0.3f);
+		Scene.Wait (0.3f);
 		player.PlaySound (Clip ());
-		Frames (0.3f);
+		Scene.Wait (0.3f);
 		Assert.False (player.oneShotSoundsSource.isPlaying);
 		player.PlaySound (Clip ());
 		Assert.True (player.oneShotSoundsSource.isPlaying);
@@ -31,7 +31,7 @@ public class AudioTests : SceneTest
 	{
 		player.PlayLoopSound (Clip ());
 		player.PlayLoopSound (Clip (), 0, "a");
-		Frames (1);
+		Scene.Wait (1);
 		Assert.True (player.loopSoundSource.isPlaying);
 		GameObject loop = Engine.scene.Find (o => o.name == "LoopSoundObject_a");
 		Assert.True (loop.GetComponent<AudioSource> ().isPlaying);
@@ -47,14 +47,14 @@ public class AudioTests : SceneTest
 	public void DelayedLoopStartsAfterItsDelayUnlessStopped ()
 	{
 		player.PlayLoopSound (Clip (), 0.5f);
-		Frames (0.3f);
+		Scene.Wait (0.3f);
 		Assert.False (player.loopSoundSource.isPlaying);
-		Frames (0.3f);
+		Scene.Wait (0.3f);
 		Assert.True (player.loopSoundSource.isPlaying);
 		player.StopLoopSound ();
 		player.PlayLoopSound (Clip (), 0.5f);
 		player.StopLoopSound ();
-		Frames (1);
+		Scene.Wait (1);
 		Assert.False (player.loopSoundSource.isPlaying);
 	}
 

@@ -62,7 +62,7 @@ public class GameTests : SceneTest
 		GameObject toast = Engine.scene.Find (o => o.GetComponent<Toast> () != null);
 		string path = toast.GetComponent<UILabel> ().text.Replace ("Capture image at ", "");
 		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (path).Take (4));
-		Frames (2);
+		Scene.Wait (2);
 		Assert.False (toast);
 	}
 

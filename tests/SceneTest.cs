@@ -18,13 +18,6 @@ public abstract class SceneTest
 		Engine.RunFrame (0.1f);
 	}
 
-	protected static void Frames (float seconds)
-	{
-		for (; seconds > 0.05f; seconds -= 0.1f) {
-			Engine.RunFrame (0.1f);
-		}
-	}
-
 	protected static void Touch (int x, int y)
 	{
 		Input.mousePosition = new Vector3 (x, y, 0);
