@@ -119,7 +119,7 @@ public class NiceAudioPlayer : MonoBehaviour
 							loopSoundSource.Play();
 						}
 					}//если с постфиксом
-					else{
+					else if (!loopObjectsList.ContainsKey (postfix)){
 						CreateLoopObject(clip, postfix);
 					}
 				}//если с задержкой, то только для общего источника

@@ -165,13 +165,14 @@ public class NiceGame : MonoBehaviour
 		screenTexture.Apply ();
 		//кодируем в PNG
 		byte[] dataToSave = screenTexture.EncodeToPNG ();
+		Destroy (screenTexture);
 		//имя производим от названия продукта и даты
-		string fileName = productName + "_" + System.DateTime.Now.ToString ("yyyy-MM-dd-HHmmss") + ".png";
+		string fileName = productName + "_" + System.DateTime.Now.ToString ("yyyy-MM-dd-HHmmss-fff") + ".png";
 
 		//сохраняем во внутреннее хранилище - универсальная функция
 		string path = Application.persistentDataPath;
 		// Written to persistentDataPath first, then moved to pathStart/productName. Names have
-		// one-second resolution, and Move throws if the target name already exists.
+		// millisecond resolution, so captures in the same second do not collide.
 		string writeDestination = System.IO.Path.Combine (path, fileName);
 		System.IO.File.WriteAllBytes (writeDestination, dataToSave);
 

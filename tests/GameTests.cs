@@ -62,6 +62,11 @@ public class GameTests : SceneTest
 		GameObject toast = Engine.scene.Find (o => o.GetComponent<Toast> () != null);
 		string path = toast.GetComponent<UILabel> ().text.Replace ("Capture image at ", "");
 		Assert.Equal (new byte[] { 137, 80, 78, 71 }, File.ReadAllBytes (path).Take (4));
+		// A second capture in the same second is kept beside the first.
+		game.CapturePicture ();
+		Engine.RunFrame (0.1f);
+		Assert.Equal (before + 2, Directory.GetFiles (folder).Length);
+		Assert.True (game.switchoffObjects [0].activeSelf);
 		Scene.Wait (2);
 		Assert.False (toast);
 	}
