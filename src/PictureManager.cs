@@ -120,6 +120,6 @@ public class PictureManager : MonoBehaviour
 		// After clearing, drawing is re-enabled through NiceGame with value 2.
 		drawTexture.SetPixels(0,0,Screen.width, Screen.height, eraseColors);		
 		drawTexture.Apply();
-		((MonoBehaviour)NiceGame.Instance).SendMessage ("SetCanDraw", 2);
+		NiceGame.Instance.SendMessage ("SetCanDraw", 2);
 	}
 }
