@@ -20,7 +20,7 @@ public class NiceAudioPlayer : MonoBehaviour
 	Dictionary<string,AudioClip> sounds = new Dictionary<string, AudioClip>();
 	bool isSoundMuted;
 	/// <summary>
-	/// One looping object per postfix; reusing a postfix that is still in the list makes Add throw.
+	/// One looping object per postfix; a postfix still in the list is not started again.
 	/// </summary>
 	SortedList<string,GameObject> loopObjectsList = new SortedList<string,GameObject>();
 	
